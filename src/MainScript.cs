@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MainScript : MonoBehaviour{
+	void Awake(){
+	}
+	void Start () {
+
+	}
+	void Update () {
+
+	}
+}
