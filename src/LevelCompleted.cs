@@ -5,11 +5,11 @@ using GooglePlayGames;
 
 public class LevelCompleted : MonoBehaviour {
 
-    BgFollow[] bgElements;
+    Parallax[] bgElements;
     // Use this for initialization
     void Start () {
         AdmobAd.Instance().LoadInterstitialAd(true);
-      bgElements = FindObjectsOfType(typeof(BgFollow)) as BgFollow[];
+      bgElements = FindObjectsOfType(typeof(Parallax)) as Parallax[];
     }
     void Update()
     {

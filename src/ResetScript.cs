@@ -41,7 +41,7 @@ public class ResetScript : MonoBehaviour {
     private GameObject[] SwingingPlatform;
     private Vector3[] SwingingPlatformPos;
     private Vector3[] SwingingPlatformEularAngle;
-    private BgFollow[] bgElements;
+    private Parallax[] bgElements;
 
     //dead player variables
     private GameObject DeadPlayer;
@@ -93,7 +93,7 @@ public class ResetScript : MonoBehaviour {
         PlaneDeadPlayer = GameObject.FindGameObjectWithTag("PlaneDeath");
         PlaneDeadPlayerPos = PlaneDeadPlayer.transform.position;
 
-        bgElements = FindObjectsOfType(typeof(BgFollow)) as BgFollow[];
+        bgElements = FindObjectsOfType(typeof(Parallax)) as Parallax[];
         this.gmRef = Camera.main.GetComponent<GameManagerScript>();
 
         wagSc = FindObjectsOfType(typeof(wagonMovingLevelScript)) as wagonMovingLevelScript[];
