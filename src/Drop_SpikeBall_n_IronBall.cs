@@ -39,7 +39,7 @@ public class Drop_SpikeBall_n_IronBall : MonoBehaviour {
 			GameObject clonedCopy = Instantiate(spawnBall,marker.transform.position,marker.transform.rotation) as GameObject;
 			if(topple)
 			{
-				clonedCopy.GetComponent<Rigidbody2D>().AddTorque(500f*marker.GetComponent<Rigidbody2D>().mass);
+				clonedCopy.GetComponent<Rigidbody2D>().AddTorque(500f*clonedCopy.GetComponent<Rigidbody2D>().mass);
 			}
 			clonedCopy.name = "Cloned";
 

@@ -278,7 +278,7 @@ public class GameManagerScript : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("SoundSfx") == 1) {
 			AdoSrc.PlayOneShot(btnSound);
 		}
-		if (Application.loadedLevel > 4 && Application.loadedLevel < 20) {
+		if (Application.loadedLevel > 4 && Application.loadedLevel < 21) {
 
 			int llIndex=Application.loadedLevel/5;
 
