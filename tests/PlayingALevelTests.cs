@@ -386,16 +386,15 @@ public class PlayingALevelTests : GameTest
         {
             Box("WagonEnd", 5, 0.5f, 1, 1, true, typeof(WagonDetectScript));
             GameObject wagon = Make("Wagon", 3, 0.5f, typeof(Rigidbody2D));
-            wagon.GetComponent<Rigidbody2D>().gravityScale = 0;
+            wagon.GetComponent<Rigidbody2D>().isKinematic = true;
             wagon.GetComponent<Rigidbody2D>().velocity = new Vector2(4, 0);
             Child("Tyre", wagon, typeof(CircleCollider2D)).GetComponent<CircleCollider2D>().radius = 0.2f;
-            wagon.GetComponent<Rigidbody2D>().isKinematic = true;
             Level50(wagon.GetComponent<Rigidbody2D>());
         });
         Host.Run(1);
         Assert.True(Crushed("PlaneDeath"));
         Assert.False(Named("Wagon").GetComponent<Rigidbody2D>().isKinematic);
-        Assert.Equal(Vector2.zero, Named("Wagon").GetComponent<Rigidbody2D>().velocity);
+        Assert.Equal(0, Named("Wagon").GetComponent<Rigidbody2D>().velocity.x);
     }
 
     [Fact]

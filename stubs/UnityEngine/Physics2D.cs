@@ -10,7 +10,14 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float angularVelocity, gravityScale = 1f, mass = 1f;
-        public bool isKinematic, fixedAngle;
+        public bool fixedAngle;
+        bool kinematic;
+        // A body made kinematic stops where it is.
+        public bool isKinematic
+        {
+            get { return kinematic; }
+            set { if (value && !kinematic) { velocity = Vector2.zero; angularVelocity = 0; } kinematic = value; }
+        }
         internal Vector2 force;
         internal float torque;
         public void AddForce(Vector2 f) { force += f; }
