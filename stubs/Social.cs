@@ -44,7 +44,6 @@ namespace UnityEngine
     public static class Social
     {
         internal static SocialPlatforms.SignInPlatform platform = new SocialPlatforms.SignInPlatform();
-        public static SocialPlatforms.SignInPlatform Active { get { return platform; } }
         public static SocialPlatforms.LocalUser localUser { get { return platform.localUser; } }
         public static void ReportScore(long score, string board, Action<bool> callback) { platform.ReportScore(score, board, callback); }
         public static void ReportProgress(string id, double progress, Action<bool> callback) { platform.ReportProgress(id, progress, callback); }

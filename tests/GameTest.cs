@@ -50,6 +50,14 @@ public abstract class GameTest
         return p;
     }
 
+    // A player that gravity does not move: it stays where a test puts it.
+    protected static GameObject FloatingPlayer(float x, float y)
+    {
+        GameObject player = Player(x, y);
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return player;
+    }
+
     protected static GameObject Box(string name, float x, float y, float width, float height, bool trigger = false, params Type[] components)
     {
         GameObject box = Make(name, x, y, components);

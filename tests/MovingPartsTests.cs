@@ -4,13 +4,6 @@ using Xunit;
 // Jobs 21 to 24 of shared/jobs.md: fans, moving platforms, conveyors and springs.
 public class MovingPartsTests : GameTest
 {
-    static GameObject FloatingPlayer(float x, float y)
-    {
-        GameObject player = Player(x, y);
-        player.GetComponent<Rigidbody2D>().gravityScale = 0;
-        return player;
-    }
-
     static GameObject Platform(string name, float x, float y, params System.Type[] scripts)
     {
         GameObject p = Box(name, x, y, 2, 1, false, scripts);
@@ -56,7 +49,7 @@ public class MovingPartsTests : GameTest
         Assert.False(particles.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(0, box.GetComponent<Rigidbody2D>().velocity.y);
         Host.Run(0.5f);
-        Assert.True(particles.GetComponent<ParticleSystem>().isPlaying);
+        Assert.False(particles.GetComponent<ParticleSystem>().isPaused);
         Assert.True(particles.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(10, box.GetComponent<Rigidbody2D>().velocity.y);
 

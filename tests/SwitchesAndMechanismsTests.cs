@@ -5,13 +5,6 @@ using Xunit;
 // gear mechanisms, and the fist.
 public class SwitchesAndMechanismsTests : GameTest
 {
-    static GameObject StandingPlayer(float x, float y)
-    {
-        GameObject player = Player(x, y);
-        player.GetComponent<Rigidbody2D>().gravityScale = 0;
-        return player;
-    }
-
     static Switch_state PressedSwitch() { Switch_state s = Switch(50, 50); s.isSwitchPressed = true; return s; }
 
     static T Part<T>(float x, float y, params System.Type[] more) where T : Component
@@ -23,7 +16,7 @@ public class SwitchesAndMechanismsTests : GameTest
     [Fact]
     public void Switch_is_pressed_while_the_player_stands_on_it_and_released_after()
     {
-        GameObject player = StandingPlayer(-3, 0.5f);
+        GameObject player = FloatingPlayer(-3, 0.5f);
         Switch_state state = Switch(0, 0.5f);
         state.SwitchTop = Make("Top", 0, 0.6f);
         state.endPoint = Make("End", 0, 0.3f).transform;
@@ -46,7 +39,7 @@ public class SwitchesAndMechanismsTests : GameTest
     [Fact]
     public void Sticky_switches_and_levers_stay_on_and_selectors_enable_the_pressed_switch()
     {
-        GameObject player = StandingPlayer(0, 0.5f);
+        GameObject player = FloatingPlayer(0, 0.5f);
         Switch_state lever = Switch(0, 0.5f, true);
         lever.Lever = Make("Lever", 0, 1);
         lever.Lever.transform.eulerAngles = new Vector3(0, 0, 20);
@@ -77,7 +70,7 @@ public class SwitchesAndMechanismsTests : GameTest
     [Fact]
     public void Parts_driven_by_a_switch_expand_while_it_is_pressed_and_shrink_after()
     {
-        GameObject player = StandingPlayer(-3, 0.5f);
+        GameObject player = FloatingPlayer(-3, 0.5f);
         Switch_state state = Switch(0, 0.5f);
         var expand = Make("Platform", 5, 5, typeof(ExpandPlatformBySwitch)).GetComponent<ExpandPlatformBySwitch>();
         expand.Switch = state.gameObject;
@@ -117,7 +110,7 @@ public class SwitchesAndMechanismsTests : GameTest
         var hinge = Make("Hinge", 0, 0, typeof(HingeJoint2D)).GetComponent<HingeJoint2D>();
         Make("Level16", 0, 0, typeof(Level_16_Script)).GetComponent<Level_16_Script>().switchRef = on;
         One<Level_16_Script>().hingJointrRef = hinge;
-        Player(30, 30).GetComponent<Rigidbody2D>().gravityScale = 0;
+        FloatingPlayer(30, 30);
         Host.Run(2.5f);
         Assert.Equal(29, rotate.transform.eulerAngles.z, 0);
         Assert.Contains(rotate.openingSound, rotate.GetComponent<AudioSource>().played);
@@ -161,8 +154,7 @@ public class SwitchesAndMechanismsTests : GameTest
     public void A_plane_flies_its_path_with_the_player_and_toggles_stop_it()
     {
         Switch_state s = PressedSwitch();
-        GameObject player = Player(0, 1.1f);
-        player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        GameObject player = FloatingPlayer(0, 1.1f);
         var plane = Box("Plane", 0, 0, 2, 1, false, typeof(Rigidbody2D), typeof(Animator), typeof(AudioSource), typeof(PlaneMove)).GetComponent<PlaneMove>();
         plane.GetComponent<Rigidbody2D>().isKinematic = true;
         plane.tag = "Plane";

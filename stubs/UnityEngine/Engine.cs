@@ -38,9 +38,7 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine("ERROR: " + message); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
     public static class Screen { public static int width = 800; }
@@ -92,9 +90,9 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool enableEmission = true, isPaused, isPlaying;
+        public bool enableEmission = true, isPaused;
         public float startLifetime = 5f;
-        public void Play() { isPlaying = true; isPaused = false; }
+        public void Play() { isPaused = false; }
         public void Pause() { isPaused = true; }
     }
 
@@ -134,7 +132,6 @@ namespace UnityEngine
         public void PlayDelayed(float delay) { Play(); }
         public void Stop() { playing = false; }
         public void PlayOneShot(AudioClip oneShot) { played.Add(oneShot); }
-        public void PlayOneShot(AudioClip oneShot, float volumeScale) { played.Add(oneShot); }
         internal override Component Copy() { return new AudioSource { clip = clip, pitch = pitch, volume = volume, enabled = enabled }; }
     }
 }

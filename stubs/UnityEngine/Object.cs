@@ -85,7 +85,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
         public Transform transform { get; private set; }
-        public GameObject gameObject { get { return this; } }
         public override string name { get { return objName; } set { objName = value; } }
 
         public GameObject(string name, params Type[] components)
@@ -244,38 +243,25 @@ namespace UnityEngine
     public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
-        readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        readonly IEnumerator routine;
         float waitUntil;
-        Coroutine waitFor;
         internal bool done;
-        internal int startFrame;
+        internal readonly int startFrame;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            stack.Push(routine);
+            this.routine = routine;
             startFrame = Host.frameCount;
         }
 
+        // Runs the routine to its next yield; WaitForSeconds waits in game time, anything else a frame.
         internal void Advance()
         {
-            while (!done)
-            {
-                if (waitUntil > Time.time || (waitFor != null && !waitFor.done)) return;
-                waitFor = null;
-                IEnumerator top = stack.Peek();
-                if (!top.MoveNext())
-                {
-                    stack.Pop();
-                    done = stack.Count == 0;
-                    continue;
-                }
-                object current = top.Current;
-                if (current is WaitForSeconds) { waitUntil = Time.time + ((WaitForSeconds)current).seconds; return; }
-                if (current is IEnumerator) { stack.Push((IEnumerator)current); continue; }
-                if (current is Coroutine) { waitFor = (Coroutine)current; return; }
-                return;
-            }
+            if (done || waitUntil > Time.time) return;
+            if (!routine.MoveNext()) { done = true; return; }
+            var wait = routine.Current as WaitForSeconds;
+            if (wait != null) waitUntil = Time.time + wait.seconds;
         }
     }
 

@@ -86,7 +86,7 @@ namespace UnityEngine
     }
 
     public struct JointMotor2D { public float motorSpeed, maxMotorTorque; }
-    public struct JointAngleLimits2D { public float min, max; }
+    public struct JointAngleLimits2D { public float max; }
 
     public class HingeJoint2D : Behaviour
     {
@@ -100,8 +100,6 @@ namespace UnityEngine
     {
         const float gravity = -9.81f;
 
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return Raycast(origin, direction, float.PositiveInfinity); }
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return Raycast(origin, direction, distance, ~(1 << 2)); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             float m = direction.magnitude;
