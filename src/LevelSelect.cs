@@ -243,10 +243,12 @@ public class LevelSelect : MonoBehaviour {
         if (refSnapScrolling.currentPage == 0)
         {
             prevButton.enabled = false;
+            nxtButton.enabled = true;
         }
         else if (refSnapScrolling.currentPage == 4)
         {
             nxtButton.enabled = false;
+            prevButton.enabled = true;
         }
         else
         {

@@ -94,6 +94,7 @@ public class SnapScrolling : MonoBehaviour {
                             MinDistBtn = MinDistBtn - 1;
                         }
                     }
+                    currentPage = (int)MinDistBtn;
 
                 }
             }

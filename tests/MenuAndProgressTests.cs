@@ -185,13 +185,18 @@ public class MenuAndProgressTests : GameTest
         Assert.Equal(-800, Snap.Panel.anchoredPosition.x, 0);
         Assert.True(Select.prevButton.enabled && Select.nxtButton.enabled);
 
-        Host.mousePosition = new Vector3(500, 0, 0);
-        Host.mouseDown = true;
-        Host.Frame();
-        Host.mousePosition = new Vector3(300, 0, 0);
-        Host.mouseUp = true;
-        Host.Run(1);
+        void Swipe(float to)
+        {
+            Host.mousePosition = new Vector3(500, 0, 0);
+            Host.mouseDown = true;
+            Host.Frame();
+            Host.mousePosition = new Vector3(to, 0, 0);
+            Host.mouseUp = true;
+            Host.Run(1);
+        }
+        Swipe(300);
         Assert.Equal(-1600, Snap.Panel.anchoredPosition.x, 0);
+        Assert.Equal(2, Snap.currentPage);
 
         Snap.StartDrag();
         Snap.Panel.anchoredPosition = new Vector2(-3150, 0);
@@ -201,6 +206,11 @@ public class MenuAndProgressTests : GameTest
         Assert.False(Select.nxtButton.enabled);
         Host.Run(1);
         Assert.Equal(-3200, Snap.Panel.anchoredPosition.x, 0);
+        for (int i = 0; i < 4; i++) Snap.MoveTowards(true);
+        Host.Frame();
+        Assert.True(Select.nxtButton.enabled && !Select.prevButton.enabled);
+        Swipe(300);
+        Assert.True(Select.prevButton.enabled && Select.nxtButton.enabled);
     }
 
     [Fact]
