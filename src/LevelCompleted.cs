@@ -42,33 +42,6 @@ public class LevelCompleted : MonoBehaviour {
                 PlayerPrefs.SetInt("Level" + Application.loadedLevel + "_Orb", 1);
             }
            
-            int TotalOrbs = 0;
-            int TotalStars = 0;
-            for (int i = 1; i < 26; i++)
-            {
-                TotalOrbs = TotalOrbs + PlayerPrefs.GetInt("Level" + i + "_Orb");
-                TotalStars = TotalStars + PlayerPrefs.GetInt("Level" + i + "_Star");
-            }
-            Debug.Log("All Orbs Collected in " + TotalOrbs + " Levels in all");
-            if (TotalStars == 75)
-            {
-                
-                if (PlayerPrefs.GetInt("AllStars_Achievement") == 0)
-                {
-                    Debug.Log("Achievement Unlocked : All Stars Collected");
-                    PlayerPrefs.SetInt("AllStars_Achievement", 1);
-                    AchivmentUnlocked("ACHIEVEMENT_ALL_STARS_ID");
-                }
-                if (TotalOrbs == 25)
-                {
-                    if(PlayerPrefs.GetInt("AllStars_n_Orbs_Achievement") == 0)
-                    {
-                        Debug.Log("Achievement Unlocked : All Stars and Orbs Collected");
-                        PlayerPrefs.SetInt("AllStars_n_Orbs_Achievement", 1);
-                        AchivmentUnlocked("ACHIEVEMENT_ALL_STARS_AND_ORBS_ID");
-                    }
-                }
-            }
             if (!Camera.main.GetComponent<ResetScript>().hasDied)
             {
                 switch(Application.loadedLevel)
@@ -123,6 +96,33 @@ public class LevelCompleted : MonoBehaviour {
     {
         yield return new WaitForSeconds(1.5f);
         Camera.main.GetComponent<GameManagerScript>().lvlCompleted();
+        int TotalOrbs = 0;
+        int TotalStars = 0;
+        for (int i = 1; i < 26; i++)
+        {
+            TotalOrbs = TotalOrbs + PlayerPrefs.GetInt("Level" + i + "_Orb");
+            TotalStars = TotalStars + PlayerPrefs.GetInt("Level" + i + "_Star");
+        }
+        Debug.Log("All Orbs Collected in " + TotalOrbs + " Levels in all");
+        if (TotalStars == 75)
+        {
+            
+            if (PlayerPrefs.GetInt("AllStars_Achievement") == 0)
+            {
+                Debug.Log("Achievement Unlocked : All Stars Collected");
+                PlayerPrefs.SetInt("AllStars_Achievement", 1);
+                AchivmentUnlocked("ACHIEVEMENT_ALL_STARS_ID");
+            }
+            if (TotalOrbs == 25)
+            {
+                if(PlayerPrefs.GetInt("AllStars_n_Orbs_Achievement") == 0)
+                {
+                    Debug.Log("Achievement Unlocked : All Stars and Orbs Collected");
+                    PlayerPrefs.SetInt("AllStars_n_Orbs_Achievement", 1);
+                    AchivmentUnlocked("ACHIEVEMENT_ALL_STARS_AND_ORBS_ID");
+                }
+            }
+        }
         AdmobAd.Instance().ShowInterstitialAd();
     }
     void OnTriggerStay2D(Collider2D abc)

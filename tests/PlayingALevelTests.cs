@@ -179,12 +179,13 @@ public class PlayingALevelTests : GameTest
     public void Finishing_keeps_the_best_stars_and_unlocks_achievements_once()
     {
         PlayGamesPlatform.Instance.Authenticate(signedIn => { });
-        PlayerPrefs.SetInt("Level8_Star", 3);
         for (int i = 1; i <= 25; i++) { PlayerPrefs.SetInt("Level" + i + "_Star", 3); PlayerPrefs.SetInt("Level" + i + "_Orb", 1); }
-        LoadLevel(8, () => LevelEnd(0));
-        Host.Run(2);
+        PlayerPrefs.SetInt("Level8_Star", 2);
+        LoadLevel(8, () => { for (int x = 1; x < 4; x++) Coin("MainStar", x); LevelEnd(5); });
+        Hold("Horizontal", 1);
+        Host.Run(5);
         Assert.Equal(3, PlayerPrefs.GetInt("Level8_Star"));
-        Assert.Equal(new[] { "ACHIEVEMENT_ALL_STARS_ID", "ACHIEVEMENT_ALL_STARS_AND_ORBS_ID", "ACHIEVEMENT_SURVIVED_LEVEL8_ID" },
+        Assert.Equal(new[] { "ACHIEVEMENT_SURVIVED_LEVEL8_ID", "ACHIEVEMENT_ALL_STARS_ID", "ACHIEVEMENT_ALL_STARS_AND_ORBS_ID" },
             PlayGamesPlatform.Instance.reports.Where(r => r.StartsWith("progress")).Select(r => r.Split(' ').Last()));
         Assert.Equal(1, PlayerPrefs.GetInt("Level8_Survived"));
 
@@ -192,6 +193,7 @@ public class PlayingALevelTests : GameTest
         LoadLevel(8, () => LevelEnd(0));
         Host.Run(2);
         Assert.DoesNotContain(PlayGamesPlatform.Instance.reports, r => r.StartsWith("progress"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Level8_Star"));
     }
 
     [Fact]
