@@ -12,7 +12,7 @@ public class SeeSawSound : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        if ((transform.eulerAngles.z > 355f && transform.eulerAngles.z < 359f) || (transform.eulerAngles.z > 0f && transform.eulerAngles.z < 5f))
+        if ((transform.eulerAngles.z > 355f && transform.eulerAngles.z < 360f) || (transform.eulerAngles.z > 0f && transform.eulerAngles.z < 5f))
         {
             if (PlayerPrefs.GetInt("SoundSfx") == 1 && !soundPlayed)
             {

@@ -150,6 +150,8 @@ public class LevelPiecesAndSoundsTests : GameTest
         exit.Sound1 = Clip("one"); exit.Sound2 = Clip("two"); exit.Sound3 = Clip("three"); exit.Sound4 = Clip("four");
         Host.Frame();
         Assert.False(ambient.enabled);
+        ambient.Play(); // as the fist plays, whatever the setting
+        Assert.Empty(ambient.played);
         exit.PLayExitSound(1);
         Assert.Empty(exit.GetComponent<AudioSource>().played);
         PlayerPrefs.SetInt("SoundSfx", 1);
@@ -190,6 +192,9 @@ public class LevelPiecesAndSoundsTests : GameTest
         seeSaw.transform.eulerAngles = new Vector3(0, 0, 357);
         Host.Frame();
         swing.transform.eulerAngles = new Vector3(0, 0, 17);
+        seeSaw.transform.eulerAngles = new Vector3(0, 0, 359.5f);
+        Host.Frame();
+        seeSaw.transform.eulerAngles = new Vector3(0, 0, 2);
         Host.Frame();
         Assert.Equal(new[] { swing.leftSound, swing.rightSound }, swing.GetComponent<AudioSource>().played);
         Assert.Equal(2, seeSaw.GetComponent<AudioSource>().played.Count);

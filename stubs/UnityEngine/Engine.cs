@@ -128,10 +128,11 @@ namespace UnityEngine
         bool playing;
         float playStart;
         public bool isPlaying { get { return playing && (clip == null || Time.time - playStart < clip.length); } }
-        public void Play() { playing = true; playStart = Time.time; played.Add(clip); }
+        bool Heard { get { return enabled && gameObject.activeInHierarchy; } }
+        public void Play() { if (!Heard) return; playing = true; playStart = Time.time; played.Add(clip); }
         public void PlayDelayed(float delay) { Play(); }
         public void Stop() { playing = false; }
-        public void PlayOneShot(AudioClip oneShot) { played.Add(oneShot); }
+        public void PlayOneShot(AudioClip oneShot) { if (Heard) played.Add(oneShot); }
         internal override Component Copy() { return new AudioSource { clip = clip, pitch = pitch, volume = volume, enabled = enabled }; }
     }
 }
