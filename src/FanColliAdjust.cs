@@ -40,6 +40,8 @@ public class FanColliAdjust : MonoBehaviour {
 			distance = Mathf.Min(hitCenter.point.y - transform.position.y, hitEdge.point.y - transform.position.y);
 
 		}
+		else
+			distance = 50;
 
 		if(distance>10)
 		{

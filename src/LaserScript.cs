@@ -18,6 +18,7 @@ public class LaserScript : MonoBehaviour {
 	void Update ()
     {
         RaycastHit2D hit = Physics2D.Raycast(transform.position, transform.right, 50, layer);
+        if (!hit) hit.point = transform.position + transform.right * 50;
         dis = Vector2.Distance(hit.point, transform.position);
         hitPos = hit.point;
 

@@ -22,6 +22,7 @@ public class Lock_Clock : MonoBehaviour
         if (Camera.main.GetComponent<ResetScript>().reset)
         {
             startRotating = false;
+            StopAllCoroutines();
             abc_c.transform.position = c_pos;
             GetComponent<Rigidbody2D>().angularVelocity = 0.0f;
             transform.eulerAngles = Vector3.zero;

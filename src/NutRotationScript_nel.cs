@@ -12,7 +12,10 @@ public class NutRotationScript_nel : MonoBehaviour
 		set{
 			_canMmoveClockWise = value;
 			if(value)
+			{
 				canMoveAntiClockWise = false;
+				reached = false;
+			}
 		}
 	}
 	
@@ -29,7 +32,7 @@ public class NutRotationScript_nel : MonoBehaviour
 		}
 	}
 	
-	public float speedOfRotation = -50;
+	public float speedOfRotation = 50;
 	public float rotateBy = 30;
 	public float startFrom = 359;
 	public int numbOfSteps = 3;
@@ -61,8 +64,9 @@ public class NutRotationScript_nel : MonoBehaviour
 	{
 		if(reached==false)
 		{
-			canMoveClockWise = !canMoveClockWise;
-			canMoveAntiClockWise = !canMoveAntiClockWise;
+			bool wasClockWise = canMoveClockWise;
+			canMoveClockWise = canMoveAntiClockWise;
+			canMoveAntiClockWise = wasClockWise;
 		}
 		
 	}

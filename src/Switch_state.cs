@@ -87,7 +87,7 @@ public class Switch_state : MonoBehaviour {
                 if (Vector3.Distance(SwitchTop.transform.position, endPos) > 0.1f)
                 {
                     
-                    Vector3 dir = endPos - transform.position;
+                    Vector3 dir = endPos - SwitchTop.transform.position;
                     dir.Normalize();
                     SwitchTop.transform.Translate(dir.x * 5 * Time.deltaTime, dir.y * 5 * Time.deltaTime, dir.z * 5 * Time.deltaTime, Space.World);
                 }

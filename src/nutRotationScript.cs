@@ -34,15 +34,15 @@ public class nutRotationScript : MonoBehaviour {
             //Starting the rotation if after time
             if (myTime < Time.timeSinceLevelLoad && startRotating == false) {
                 startRotating = true;
+                if (PlayerPrefs.GetInt ("SoundSfx") == 1) {
+                    GetComponent<AudioSource> ().PlayOneShot (nutSound);
+                }
             }
 
             if (startRotating) {
 
                 if (Mathf.Floor (transform.localEulerAngles.z) < moveToAngle) {
                     transform.Rotate (new Vector3 (0f, 0f, Time.deltaTime * speed));
-                    if (PlayerPrefs.GetInt ("SoundSfx") == 1) {
-						GetComponent<AudioSource> ().PlayOneShot (nutSound);
-					}
 				} else {
 					startRotating = false;
 					myTime = Time.timeSinceLevelLoad + timeAfterToRotate;

@@ -55,12 +55,6 @@ public class wagonMovingLevelScript : MonoBehaviour {
 			startFirstWegon = true;
 	}
 	void FixedUpdate(){
-		// sparkSound plays on every physics step while the spark object is active.
-		if(sparkAnim.activeInHierarchy)
-		{
-			if(PlayerPrefs.GetInt("SoundSfx") == 1)
-				GetComponent<AudioSource> ().PlayOneShot (sparkSound);
-		}
 		if(startFirstWegon && !already_here1){
 			// The angle is compared against both 0 and 359 because a slight counter-clockwise tilt
 			// reads near 360. For example, 10 and 355 degrees pass, while 40 degrees is 40 from 0
@@ -98,9 +92,11 @@ public class wagonMovingLevelScript : MonoBehaviour {
 			if(!refSwitch.isSwitchPressed){
 				currentRigidBody.velocity = new Vector2(speed,currentRigidBody.velocity.y);
 			}else{
-				// Only the first press while the sparks are hidden sets the three-second deadline.
+				// Only the first press while the sparks are hidden sets the three-second deadline and plays sparkSound.
 				if(!sparkAnim.activeInHierarchy){
 					myTime = Time.timeSinceLevelLoad +3f;
+					if(PlayerPrefs.GetInt("SoundSfx") == 1)
+						GetComponent<AudioSource> ().PlayOneShot (sparkSound);
 				}
 				sparkAnim.SetActive(true);
 				startFirstWegon = false;

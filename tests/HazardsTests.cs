@@ -218,7 +218,7 @@ public class HazardsTests : GameTest
         Host.Run(1);
         Assert.True(Active(level1.sparkAnim));
         Assert.Equal(2, level1.longToRotateTransform.eulerAngles.z, 1);
-        Assert.Contains(level1.sparkSound, level1.GetComponent<AudioSource>().played);
+        Assert.Single(level1.GetComponent<AudioSource>().played, c => c == level1.sparkSound);
         Assert.True(level1.toDropPlatform.isKinematic);
         Host.Run(2.1f);
         Assert.False(level1.toDropPlatform.isKinematic);

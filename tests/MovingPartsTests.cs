@@ -61,12 +61,15 @@ public class MovingPartsTests : GameTest
         blower.GetComponent<Fan_Box>().left = Make("Left", 44, 0).transform;
         blower.GetComponent<Fan_Box>().right = Make("Right", 46, 0).transform;
         blower.GetComponent<Fan_Box>().spray = particles;
+        GameObject open = Box("OpenFan", 80, 0, 2, 1, false, typeof(FanColliAdjust));
+        open.transform.parent = holder.transform;
         Ground(40, 4.5f, 4);
         Host.Run(0.1f);
         Assert.False(blower.GetComponent<BoxCollider2D>().enabled);
         Assert.False(particles.GetComponent<ParticleSystem>().enableEmission);
         Assert.Equal(4, blower.GetComponent<BoxCollider2D>().size.y, 2);
         Assert.Equal(2, blower.GetComponent<BoxCollider2D>().offset.y, 2);
+        Assert.Equal(1, open.GetComponent<BoxCollider2D>().size.y);
     }
 
     [Fact]

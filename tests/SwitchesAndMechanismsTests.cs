@@ -236,7 +236,6 @@ public class SwitchesAndMechanismsTests : GameTest
     {
         Switch_state s = Switch(40, 5);
         var nut = Make("Nut", 0, 0, typeof(NutRotationScript_nel)).GetComponent<NutRotationScript_nel>();
-        nut.speedOfRotation = 5;
         var spanner = Make("Spanner", 0, 0, typeof(Rigidbody2D), typeof(HingeJoint2D), typeof(SpannerScript_nel)).GetComponent<SpannerScript_nel>();
         spanner.refSwitchState = s; spanner.refNutRotat = nut;
         spanner.spannerRigidBody2D = spanner.GetComponent<Rigidbody2D>();
@@ -253,14 +252,15 @@ public class SwitchesAndMechanismsTests : GameTest
         Assert.Equal(-5000, spanner.spannerHingJoint.motor.motorSpeed);
         s.isSwitchPressed = true;
         Host.Run(2);
-        Assert.Equal(329, nut.transform.eulerAngles.z);
+        Assert.Equal(299, nut.transform.eulerAngles.z);
     }
 
     [Fact]
     public void Nuts_and_gears_turn_in_steps_and_reset()
     {
+        PlayerPrefs.SetInt("SoundSfx", 1);
         var nut = Make("Nut", 0, 0, typeof(AudioSource), typeof(nutRotationScript)).GetComponent<nutRotationScript>();
-        nut.speed = 60;
+        nut.speed = 60; nut.nutSound = Clip("nut");
         var stepper = Make("Stepper", 0, 0, typeof(nutRotateNewScript)).GetComponent<nutRotateNewScript>();
         stepper.GetComponent<Rigidbody2D>().gravityScale = 0;
         stepper.toAddTorque = 500;
@@ -268,6 +268,7 @@ public class SwitchesAndMechanismsTests : GameTest
         var gear = Make("Gear", 0, 0, typeof(RotateElement)).GetComponent<RotateElement>();
         Host.Run(1.5f);
         Assert.Equal(30, nut.transform.localEulerAngles.z, 0);
+        Assert.Single(nut.GetComponent<AudioSource>().played);
         Assert.Equal(60, stepper.transform.localEulerAngles.z, 0);
         Assert.Equal(0, stepper.transform.position.x);
         Assert.Equal(30, fixedNut.transform.eulerAngles.z, 1);

@@ -237,6 +237,8 @@ namespace UnityEngine
             return co;
         }
 
+        public void StopAllCoroutines() { foreach (Coroutine co in Host.coroutines) if (co.owner == this) co.done = true; }
+
         public static void print(object message) { Debug.Log(message); }
     }
 
