@@ -4,12 +4,12 @@ public class EyesAntiRotate : MonoBehaviour {
 
 	public Vector3 ballBody;
 	public Transform ballBodyChar;
-	playerScript charVelocity;
+	playerScript pS;
 
 	public bool rotationEnabled = false;
 	// Use this for initialization
 	void Start () {
-		charVelocity = gameObject.GetComponent<playerScript> ();
+		pS = gameObject.GetComponent<playerScript> ();
 	}
 	
 	// Update is called once per frame

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class FanScript : MonoBehaviour {
-	Transform xyz;
+	Transform player;
 	public GameObject LightPlat;
 	public float fanSpeed=7.5f;
 	public bool playSound = true;
 	// Use this for initialization
 	void Start () {
-		xyz = GameObject.FindGameObjectWithTag ("Player").transform;
+		player = GameObject.FindGameObjectWithTag ("Player").transform;
 	}
 	
 	// Update is called once per frame

@@ -32,10 +32,10 @@ public class FistScript_nel : MonoBehaviour {
 			if( smash )
 			{
 				RaycastHit2D rH = Physics2D.Raycast(rayOrigin.position,transform.up,0.5f,(int)detectLayer);
-				float bleh = speed;
+				float smashSpeed = speed;
 				if( rH.collider )
 				{
-					bleh = 0;
+					smashSpeed = 0;
 					myTime = Time.timeSinceLevelLoad + 0.3f;
 					smash = false;
 					//sound start
@@ -44,7 +44,7 @@ public class FistScript_nel : MonoBehaviour {
 						GetComponent<AudioSource>().Play();
 					}
 				}
-				GetComponent<Rigidbody2D>().velocity = Vector2.right * bleh;
+				GetComponent<Rigidbody2D>().velocity = Vector2.right * smashSpeed;
 			}
 			else if( myTime < Time.timeSinceLevelLoad )
 			{
@@ -76,7 +76,7 @@ public class FistScript_nel : MonoBehaviour {
 				GetComponent<Rigidbody2D>().velocity = Vector3.zero;
 			}
 		}
-		float bleh1 = ((-0.1051f) * transform.position.x ) + 0.517f;
-		springs.transform.localScale = new Vector3(1, bleh1,1);
+		float springScaleY = ((-0.1051f) * transform.position.x ) + 0.517f;
+		springs.transform.localScale = new Vector3(1, springScaleY,1);
 	}
 }

@@ -44,14 +44,14 @@ public class HammerNewScript : MonoBehaviour {
 
 				myHingJoint.motor=myNegativeMotor;
 
-				Vector3 tempAddTeeFiftyNile= transform.eulerAngles;
+				Vector3 hammerAngle= transform.eulerAngles;
 				if(transform.eulerAngles.z<10f){
 
 					Debug.Log("dekha aage gaya");
 
-					tempAddTeeFiftyNile = threeFiftyNineAngle;
+					hammerAngle = threeFiftyNineAngle;
 				}
-					if(Vector3.Distance(tempAddTeeFiftyNile,threeFiftyNineAngle)<3f){
+					if(Vector3.Distance(hammerAngle,threeFiftyNineAngle)<3f){
 						Debug.Log("start pe aaya");
 						myTime=Time.timeSinceLevelLoad+waitTimeAtBottom;
 						if(hammMechRef){

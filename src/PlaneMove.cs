@@ -48,7 +48,7 @@ public class PlaneMove : MonoBehaviour
 				}
 			}
 
-			bool flag = false;
+			bool playerIsOn = false;
 			for (int iter = 0; iter < numberOfRays; iter++)					// Creating rays to check collision with Player's lower part
 			{																// of the body
 				float x = transform.position.x + centerOfCollider.x - sizeOfCollider.x * 0.5f + (sizeOfCollider.x/(numberOfRays - 1)) * iter;
@@ -58,7 +58,7 @@ public class PlaneMove : MonoBehaviour
 				if (hit && hit.collider.gameObject.tag == "Player") 
 				{
 					playerOnPlatform = true;
-					flag = true;
+					playerIsOn = true;
 					iter = numberOfRays;
 				}
 			}
@@ -69,7 +69,7 @@ public class PlaneMove : MonoBehaviour
 				Vector3 changeInPositionPlatform = oldPosition - transform.position;
 				player.transform.position = new Vector3 (player.transform.position.x - changeInPositionPlatform.x, player.transform.position.y - changeInPositionPlatform.y, player.transform.position.z);
 			}
-			if(!flag)
+			if(!playerIsOn)
 			{
 				playerOnPlatform = false;
 			}

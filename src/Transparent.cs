@@ -3,7 +3,7 @@ using UnityEngine;
 public class Transparent : MonoBehaviour {
 
 
-    bool _y = false;
+    bool isLow = false;
     // Use this for initialization
     void Start () {
 	
@@ -22,15 +22,15 @@ public class Transparent : MonoBehaviour {
         
       
         if (transform.position.y < 3.7f)
-            _y = true;
+            isLow = true;
         else
-            _y = false;
+            isLow = false;
 
     }
 
     void OnCollisionEnter2D(Collision2D abc)
     {
-        if(_y == true && abc.gameObject.tag == "Player")
+        if(isLow == true && abc.gameObject.tag == "Player")
         {
             if (transform.GetChild(0).GetComponent<SpriteRenderer>().enabled== false)
             {
