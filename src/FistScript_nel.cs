@@ -31,7 +31,7 @@ public class FistScript_nel : MonoBehaviour {
 			}
 			if( smash )
 			{
-				RaycastHit2D rH = Physics2D.Raycast(rayOrigin.position,transform.up,0.5f,(int)detectLayer);
+				RaycastHit2D rH = Physics2D.Raycast(rayOrigin.position,transform.up,0.5f,detectLayer);
 				float smashSpeed = speed;
 				if( rH.collider )
 				{

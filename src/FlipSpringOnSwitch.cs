@@ -21,11 +21,11 @@ public class FlipSpringOnSwitch : MonoBehaviour {
 	void Update () {
 		if(swtch.isSwitchPressed){
 			
-			transform.Rotate(new Vector3(0,0,1)*-rotateBy*Time.deltaTime);
+			transform.Rotate(Vector3.forward*-rotateBy*Time.deltaTime);
 			if(transform.eulerAngles.z>=180 && transform.eulerAngles.z<=350)
 				transform.eulerAngles = new Vector3(0,0,180);
 			if(transform.eulerAngles.z>=0 && transform.eulerAngles.z<=180){
-				transform.Rotate(new Vector3(0,0,1)*-rotateBy*Time.deltaTime);
+				transform.Rotate(Vector3.forward*-rotateBy*Time.deltaTime);
 				if(PlayerPrefs.GetInt("SoundSfx")==1 && !isStartPlaying()){
 					GetComponent<AudioSource>().PlayOneShot(rotateSound);
 					startTime = Time.time;

@@ -16,7 +16,6 @@ public class Parallax : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		playerPosition = GetComponent <Transform> ();
 		playerPosition = GameObject.FindGameObjectWithTag ("Player").transform;
 	
 		bound = GameObject.FindGameObjectWithTag ("CameraBound");

@@ -43,7 +43,7 @@ public class Switch_state : MonoBehaviour {
             }
             else
             {
-                Lever.transform.eulerAngles = new Vector3(0, 0, 340);
+                Lever.transform.eulerAngles = marker;
             }
         }
     }

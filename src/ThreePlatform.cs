@@ -79,7 +79,7 @@ public class ThreePlatform : MonoBehaviour {
 
             if(hit)
             {
-                if(hit.collider.GetComponent<Collider2D>().gameObject.tag == "Player")
+                if(hit.collider.gameObject.tag == "Player")
                 {
                     playerIsOn = true;
 

@@ -64,7 +64,7 @@ public class TreadMill : MonoBehaviour {
 
             if (hit)
             {
-                if (hit.collider.GetComponent<Collider2D>().gameObject.tag == "Player")
+                if (hit.collider.gameObject.tag == "Player")
                 {
                     playerIsOn = true;
 
@@ -72,7 +72,7 @@ public class TreadMill : MonoBehaviour {
                     
                 }
 
-                if (hit.collider.GetComponent<Collider2D>().gameObject.tag == "FlyBox")
+                if (hit.collider.gameObject.tag == "FlyBox")
                 {
                     boxIsOn = true;
 

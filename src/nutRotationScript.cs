@@ -16,7 +16,7 @@ public class nutRotationScript : MonoBehaviour {
 	void Start () {
         
 		//Initial settings of rotation
-		transform.localEulerAngles = new Vector3(0f,0f,0f);
+		transform.localEulerAngles = Vector3.zero;
 		//Angle to move to
 		moveToAngle = 60f;
 		myTime = Time.timeSinceLevelLoad + timeAfterToRotate;
@@ -46,7 +46,7 @@ public class nutRotationScript : MonoBehaviour {
 				} else {
 					startRotating = false;
 					myTime = Time.timeSinceLevelLoad + timeAfterToRotate;
-					transform.localEulerAngles = new Vector3(0f,0f,0f);
+					transform.localEulerAngles = Vector3.zero;
 				}
 			}
 		}

@@ -49,7 +49,7 @@ public class wagonMovingLevelScript : MonoBehaviour {
 		if(refSwitchStateForLong.isSwitchPressed){
 			longToRotateTransform.eulerAngles = Vector3.MoveTowards(longToRotateTransform.eulerAngles,new Vector3(0,0,180f),rotSpeed*Time.deltaTime);
 		}else{
-			longToRotateTransform.eulerAngles = Vector3.MoveTowards(longToRotateTransform.eulerAngles,new Vector3(0,0,0),rotSpeed*Time.deltaTime);
+			longToRotateTransform.eulerAngles = Vector3.MoveTowards(longToRotateTransform.eulerAngles,Vector3.zero,rotSpeed*Time.deltaTime);
 		}
 		if(player.transform.position.x <0)
 			startFirstWegon = true;
